@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using SolsaVia;
+using DG.Tweening;
+
+public class EnergyPanel : SXUIBaseView
+{
+    public Text energyNum;
+    public Button AddEnergyBtn;
+    public Text LastTime;
+
+    /// <summary>
+    /// Saves the quit time as UTC seconds since 1970. On next creation EnergyPanelCtrl grants one
+    /// energy per full hour elapsed.
+    /// </summary>
+    private void OnApplicationQuit()
+    {
+        DateTime dt = DateTime.Now;
+        dt = dt.ToUniversalTime();
+        
+        SXSingleton<EXUserDataManager>.SP.LastTime = (dt.Ticks - 621355968000000000) / 10000000;
+    }
+}
