@@ -419,5 +419,10 @@ public class EXUserDataManager : SXSingleton<EXUserDataManager>
     /// 解锁全部关卡
     /// </summary>
     public void UnLockAllLevel()
-    {}
+    {
+        foreach (LevelVo levelVo in SXSingleton<LevelVoCfgMgr>.SP.LevelVoLists)
+        {
+            UnLockLevel(levelVo.ID);
+        }
+    }
 }

@@ -8,6 +8,12 @@ public class EnergyAdsPanelCtrl : SXUICtrlTemplate<EnergyAdsPanel>
     {
     }
 
+    protected override void created()
+    {
+        m_view.AdsBtn.onClick.AddListener(_Ads);
+        m_view.CloseBtn.onClick.AddListener(Hide);
+    }
+
     void _Ads()
     {
         Hide();

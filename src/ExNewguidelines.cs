@@ -9,10 +9,12 @@ public class EXNewguidelines : FsmStateAction
     {
         if (SXSingleton<LevelManager>.SP.CurLevelVo.ID == "s1")
         {
-            if (SXSingleton<EXUserDataManager>.SP.IsGuide)
+            if (!SXSingleton<EXUserDataManager>.SP.IsGuide)
             {
-
+                SXEventManager.SP.ExecuteEvent(SXUIEvent.UIShow, EXUIConfig.GuidePanel);
+                SXSingleton<EXUserDataManager>.SP.IsGuide = true;
             }
         }
+        Finish();
     }
 }

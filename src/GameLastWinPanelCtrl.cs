@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using SolsaVia;
 using UnityEngine.Events;
-using Cfg;
 
 public class GameLastWinPanelCtrl : SXUICtrlTemplate<GameLastWinPanel>
 {

@@ -2,7 +2,6 @@ using SXChannel;
 using SolsaVia;
 using UnityEngine;
 using LitJson;
-using SXPluginSDK.Analytics;
 using System;                 // 添加此行以使用 DateTime 和 TimeSpan
 
 /// <summary>
@@ -60,6 +59,8 @@ public class Launch : SXLaunchApp
         uiMgr.RegisterUICtrl(EXUIConfig.SetUpPanel, new SetUpPanelCtrl((UIConfig.GetSXUIVo(EXUIConfig.SetUpPanel))));
         uiMgr.RegisterUICtrl(EXUIConfig.GuidePanel, new GuidePanelCtrl((UIConfig.GetSXUIVo(EXUIConfig.GuidePanel))));
         uiMgr.RegisterUICtrl(EXUIConfig.TipPanel, new TipGuidPanelCtrl(UIConfig.GetSXUIVo(EXUIConfig.TipPanel)));
+        uiMgr.RegisterUICtrl(EXUIConfig.HintPanel, new TipPanelCtrl(UIConfig.GetSXUIVo(EXUIConfig.HintPanel)));
+        uiMgr.RegisterUICtrl(EXUIConfig.AnswerPanel, new AnswerPanelCtrl(UIConfig.GetSXUIVo(EXUIConfig.AnswerPanel)));
         uiMgr.RegisterUICtrl(WordGameUIConfig.ChangePanel, new ChangePanelCtrl((UIConfig.GetSXUIVo(WordGameUIConfig.ChangePanel))));
 
         uiMgr.RegisterUICtrl(WordGameUIConfig.StoryPanel, new StoryPanelCtrl((UIConfig.GetSXUIVo(WordGameUIConfig.StoryPanel))));
@@ -103,5 +104,7 @@ public class Launch : SXLaunchApp
         SXSingleton<LevelChapterVoMgr>.SP.Init((Resources.Load<TextAsset>("Configs/LevelChapterVoCfg")));
         SXSingleton<WelcomeVoCfgMgr>.SP.Init((Resources.Load<TextAsset>("Configs/WelcomeVoCfg")));
         SXSingleton<SignVoCfgMgr>.SP.Init((Resources.Load<TextAsset>("Configs/SignVoCfg")));
+        SXSingleton<BagItemVoCfgMgr>.SP.Init((Resources.Load<TextAsset>("Configs/BagItemVoCfg")));
+        SXSingleton<BagItemCombineVoCfgMgr>.SP.Init((Resources.Load<TextAsset>("Configs/BagItemCombineVoCfg")));
     }
 }

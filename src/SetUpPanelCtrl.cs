@@ -65,12 +65,15 @@ public class SetUpPanelCtrl : SXUICtrlTemplate<SetUpPanel>
 
     void onClickAnswer()
     {
+        // TipGuidPanelCtrl reads the stage index as its user data.
+        SXEventManager.SP.ExecuteEvent(SXUIEvent.UIUserData, EXUIConfig.TipPanel, SXSingleton<WordTGameCtrl>.SP.m_index);
         SXEventManager.SP.ExecuteEvent(SXUIEvent.UIShow, EXUIConfig.TipPanel);
         SXEventManager.SP.ExecuteEvent(SXUIEvent.UIHide, this.m_uivo.UIID);
     }
 
     void onClickHelp()
     {
+        SXEventManager.SP.ExecuteEvent(SXUIEvent.UIShow, EXUIConfig.GuidePanel);
     }
 
     // use 关卡选择界面

@@ -19,6 +19,8 @@ public class UIConfig : MonoBehaviour
         m_UIMaps.Add(EXUIConfig.SetUpPanel, SXUIVo.Create(EXUIConfig.SetUpPanel, "Prefab/SetUpPanel", 0, false));
         m_UIMaps.Add(EXUIConfig.GuidePanel, SXUIVo.Create(EXUIConfig.GuidePanel, "Prefab/GuidePanel", 11, false));
         m_UIMaps.Add(EXUIConfig.TipPanel, SXUIVo.Create(EXUIConfig.TipPanel, "Prefab/TipPanel", 11, false));
+        m_UIMaps.Add(EXUIConfig.HintPanel, SXUIVo.Create(EXUIConfig.HintPanel, "Prefab/HintPanel", 11, false));
+        m_UIMaps.Add(EXUIConfig.AnswerPanel, SXUIVo.Create(EXUIConfig.AnswerPanel, "Prefab/AnswerPanel", 11, false));
         m_UIMaps.Add(WordGameUIConfig.ChangePanel, SXUIVo.Create(WordGameUIConfig.ChangePanel, "Prefab/ChangePanel", 10, true));
         m_UIMaps.Add(WordGameUIConfig.StoryPanel, SXUIVo.Create(WordGameUIConfig.StoryPanel, "Prefab/StoryPanel", 11, true));
         m_UIMaps.Add(WordGameUIConfig.StagePanel, SXUIVo.Create(WordGameUIConfig.StagePanel, "Prefab/StagePanel", 10, true));

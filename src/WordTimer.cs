@@ -49,6 +49,13 @@ public class WordTimer : MonoBehaviour
         Coroutine coroutine = StartCoroutine(CWTimer(name, duration));
         CoroutineDic.Add(name, coroutine);
     }
+    public void AddCWTime(int duration, string name, Text text, System.Action action)
+    {
+        RemoveTimer(name);
+        timesDic.Add(name, 0);
+        Coroutine coroutine = StartCoroutine(CWTimer(name, duration, text, action));
+        CoroutineDic.Add(name, coroutine);
+    }
     public void AddCWTime(int startTime, int endTime, string name)
     {
         RemoveTimer(name);

@@ -1,0 +1,8 @@
+using SolsaVia;
+
+/// <summary>
+/// The new player's guide; view only.
+/// </summary>
+public class GuidePanel : SXUIBaseView
+{
+}

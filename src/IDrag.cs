@@ -1,0 +1,7 @@
+/// <summary>
+/// Something that a drag can start from.
+/// </summary>
+public interface IDrag
+{
+    DragDataInfo StartDrag();
+}
