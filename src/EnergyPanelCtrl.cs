@@ -36,10 +36,11 @@ public class EnergyPanelCtrl : SXUICtrlTemplate<EnergyPanel>
         }
         int length = (int)currentTime;
 
-        // The refill is clamped to the cap of 20. Energy 18 with 5 hours away adds only 2.
+        // The refill is clamped to the cap of 20. Energy 18 with 5 hours away adds only 2, and
+        // energy already above 20 gets nothing and keeps what it has.
         if (length + SXSingleton<EXUserDataManager>.SP.GetEnergy >= 20)
         {
-            length = 20 - SXSingleton<EXUserDataManager>.SP.GetEnergy;
+            length = Math.Max(0, 20 - SXSingleton<EXUserDataManager>.SP.GetEnergy);
         }
         SXSingleton<EXUserDataManager>.SP.ChangeEnergy(length);
 
