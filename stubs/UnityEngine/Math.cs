@@ -191,10 +191,5 @@ namespace UnityEngine
         {
             return Math.Clamp(value, 0f, 1f);
         }
-
-        public static float LerpUnclamped(float a, float b, float t)
-        {
-            return a + (b - a) * t;
-        }
     }
 }

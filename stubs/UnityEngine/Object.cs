@@ -10,7 +10,6 @@ namespace UnityEngine
     {
         None = 0,
         HideInHierarchy = 1,
-        DontSave = 52,
     }
 
     public class Object
@@ -158,11 +157,6 @@ namespace UnityEngine
         public Transform transform
         {
             get { return (Transform)m_Components[0]; }
-        }
-
-        public GameObject gameObject
-        {
-            get { return this; }
         }
 
         public bool activeSelf

@@ -10,8 +10,6 @@ namespace UnityEngine
 {
     public enum RuntimePlatform
     {
-        WindowsEditor = 7,
-        IPhonePlayer = 8,
         Android = 11,
         LinuxPlayer = 13,
     }
@@ -26,7 +24,6 @@ namespace UnityEngine
 
     public enum LogType
     {
-        Error = 0,
         Log = 3,
     }
 
@@ -94,11 +91,6 @@ namespace UnityEngine
         {
             Application.Log("" + message, LogType.Log);
         }
-
-        public static void LogError(object message)
-        {
-            Application.Log("" + message, LogType.Error);
-        }
     }
 
     public struct Touch
@@ -116,11 +108,6 @@ namespace UnityEngine
         /// The fingers on the screen, set by the player.
         /// </summary>
         public static Touch[] touches = new Touch[0];
-
-        public static int touchCount
-        {
-            get { return touches.Length; }
-        }
 
         public static Touch GetTouch(int index)
         {
