@@ -22,6 +22,7 @@ public class LevelManager : SXSingleton<LevelManager>
         m_CurLevelVo = startLevel;
         SXEventManager.SP.AddEvent(EXEvent.LevelWin, onLevelWin, this);
         SXEventManager.SP.AddEvent(EXEvent.ChangeStage, onChangeStage, this);
+        SXEventManager.SP.AddEvent(EXEvent.EXUI_GameUI_UpdateTipBtn, onUpdateStageBtn, this);
     }
 
     public LevelVo CurLevelVo
@@ -74,18 +75,25 @@ public class LevelManager : SXSingleton<LevelManager>
     }
 
     /// <summary>
-    /// args[0] is -1 or 1: the story moves to that open stage, and the toolbar shows the buttons
-    /// that fit there: 0 only Next, 1 both, 2 only Pre, 3 none.
+    /// args[0] is -1 or 1: the story moves to that open stage and the stage buttons show again.
     /// </summary>
     void onChangeStage(string tag, params object[] args)
     {
         ChapterVo chapter = SXSingleton<ChapterVoCfgMgr>.SP.GetConfig(CurLevelVo.ID);
-        int open = GetOpenStageIndex(chapter);
-        int index = Mathf.Clamp(SXSingleton<WordTGameCtrl>.SP.m_index + (int)args[0], 0, open);
+        int index = Mathf.Clamp(SXSingleton<WordTGameCtrl>.SP.m_index + (int)args[0], 0, GetOpenStageIndex(chapter));
         SXSingleton<WordTGameCtrl>.SP.InitStory(chapter.Describe[index]);
+        SXEventManager.SP.ExecuteEvent(EXEvent.EXUI_GameUI_VisbleStageBtnBox, true, EXHelpUtils.StageVisbleBox_Switch_Mask);
+    }
 
+    /// <summary>
+    /// InitStory raises UpdateTipBtn on every story start: the toolbar shows the stage buttons
+    /// that fit the current stage among the open ones: 0 only Next, 1 both, 2 only Pre, 3 none.
+    /// </summary>
+    void onUpdateStageBtn(string tag, params object[] args)
+    {
+        int open = GetOpenStageIndex(SXSingleton<ChapterVoCfgMgr>.SP.GetConfig(CurLevelVo.ID));
+        int index = SXSingleton<WordTGameCtrl>.SP.m_index;
         int btnType = index < open ? (index > 0 ? 1 : 0) : (index > 0 ? 2 : 3);
         SXEventManager.SP.ExecuteEvent(EXEvent.EXUI_GameUI_UpdateStageBtn, btnType);
-        SXEventManager.SP.ExecuteEvent(EXEvent.EXUI_GameUI_VisbleStageBtnBox, true, EXHelpUtils.StageVisbleBox_Switch_Mask);
     }
 }

@@ -66,19 +66,23 @@ public class ToolbarTests
     }
 
     [Fact]
-    public void TheStageButtonsMoveThroughTheOpenStagesAndShowOnlyTheButtonsThatFit()
+    public void EveryStoryStartShowsOnlyTheStageButtonsThatFitAmongTheOpenStages()
     {
-        Play("\"Type\":1", Next);
+        Play("\"Type\":1");
         Stage(0, false, false);
+        Game.Run("touch 460 840", "fsm ExChangeItem 11 go/s1_key head/1004", "click ChangePanel/OkBtn", "click GameWinPanel/NextBtn");
+        Stage(1, true, false);
 
-        Play("\"Type\":1,\"SayId\":102,\"IsTip\":[true,false]", Next);
+        Play("\"Type\":1,\"SayId\":102,\"IsTip\":[true,false]");
+        Stage(0, false, true);
+        Game.Run(Next);
         Stage(1, true, false);
         Assert.Equal("Default", TipSprite());
         Game.Run("click GameUI/StageBtnBox/PreStageBtn");
         Stage(0, false, true);
         Assert.Equal("TipLight", TipSprite());
 
-        Play("\"Type\":2", Next);
+        Play("\"Type\":2", "click GameUI/MenuBtn", "click StagePanel/Box/Stage2");
         Stage(1, true, true);
         Game.Run(Next);
         Stage(2, true, false);
@@ -87,7 +91,7 @@ public class ToolbarTests
     [Fact]
     public void GameTouchBanSetsBothStageButtonsAndTheBoxWaitsForEveryHidingBit()
     {
-        Play("\"Type\":1");
+        Play("\"Type\":2", Next);
         SXEventManager.SP.ExecuteEvent(EXEvent.GameTouchBan, false);
         string screen = Screen();
         Assert.Contains("PreStageBtn (locked)", screen);
