@@ -3,7 +3,8 @@ using SolsaVia;
 using UnityEngine;
 
 /// <summary>
-/// Keeps the current level, moves to the next one and answers the win and stage-change events.
+/// Keeps the current level, moves to the next one and answers the win, stage-change and
+/// story-start events.
 /// </summary>
 public class LevelManager : SXSingleton<LevelManager>
 {
