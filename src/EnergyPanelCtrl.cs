@@ -43,6 +43,8 @@ public class EnergyPanelCtrl : SXUICtrlTemplate<EnergyPanel>
             length = Math.Max(0, 20 - SXSingleton<EXUserDataManager>.SP.GetEnergy);
         }
         SXSingleton<EXUserDataManager>.SP.ChangeEnergy(length);
+        // The hours are granted once: the stamp moves to now, so the next creation counts from here.
+        SXSingleton<EXUserDataManager>.SP.LastTime = (dt.Ticks - 621355968000000000) / 10000000;
 
         SXEventManager.SP.AddEvent(SXDirector.Application_EnterForeground, _onGameQuit, this);
         m_view.AddEnergyBtn.onClick.AddListener(BtnOnclick);

@@ -36,8 +36,8 @@ public class Launch : SXLaunchApp
         // Builds the local date from UTC time since the epoch, formatted yyyy/MM/dd. The sign
         // panel shows whenever the stored last sign-in differs from today, including when none is
         // stored.
-        DateTime dt1 = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-        DateTime dt2 = dt1.Add(ts);
+        DateTime dt1 = new DateTime(1970, 1, 1);
+        DateTime dt2 = dt1.Add(ts).ToLocalTime();
         string currentDateTimeString = dt2.ToString("yyyy/MM/dd");
         if (SXSingleton<EXUserDataManager>.SP.LastSign != currentDateTimeString)
         {

@@ -23,8 +23,8 @@ public class SignPanelCtrl : SXUICtrlTemplate<SignPanel>
 
         // Today's local date, formatted "yyyy/MM/dd", is compared as a string against LastSign.
         TimeSpan ts = DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0);
-        DateTime now = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
-        now = now.Add(ts);
+        DateTime now = new System.DateTime(1970, 1, 1);
+        now = now.Add(ts).ToLocalTime();
         timeStr = now.ToString("yyyy/MM/dd");
 
         // Claiming is wired only if today has not been signed and SignNumber is at most 7.

@@ -105,9 +105,17 @@ public class StoryPanelCtrl : SXUICtrlTemplate<StoryPanel>
             }
             else
             {
-                // A missing text row skips the rest of the group and moves to nextID.
+                // A missing text row skips the rest of the group and moves to nextID, or closes
+                // the panel when there is none.
                 m_textIndex = -1;
-                Init(SXSingleton<SayVoCfgMgr>.SP.GetConfig(m_CurSay.nextID).SayID);
+                if (SXSingleton<SayVoCfgMgr>.SP.GetConfig(m_CurSay.nextID) != null)
+                {
+                    Init(SXSingleton<SayVoCfgMgr>.SP.GetConfig(m_CurSay.nextID).SayID);
+                }
+                else
+                {
+                    Hide();
+                }
             }
         }
 

@@ -44,9 +44,9 @@ public class EnergyTests
     }
 
     [Fact]
-    public void ReturningToTheForegroundOrQuittingStampsTheTimeSoTheHoursAwayAreNotGrantedAgain()
+    public void StartingReturningToTheForegroundOrQuittingStampsTheTimeSoTheHoursAwayAreNotGrantedAgain()
     {
-        foreach (string way in new[] { "foreground", "quit" })
+        foreach (string way in new[] { "foreground", "quit", "" })
         {
             string save = Game.StartOn(Saved(10, 3 * 3600));
             if (way == "quit")

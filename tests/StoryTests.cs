@@ -95,6 +95,10 @@ public class StoryTests
             Assert.True(Colour(Color.green));
             Assert.Contains("StoryText: 点一点能打开门的东西。", Run("click StoryPanel/NextBtn,screen"));
             Assert.DoesNotContain("[StoryPanel]", Run("click StoryPanel/NextBtn,screen"));
+
+            Begin();
+            SayVoCfgMgr.SP.GetConfig(111).sayText[1] = 0;
+            Assert.DoesNotContain("[StoryPanel]", Run("click StoryPanel/NextBtn,click StoryPanel/NextBtn,click StoryPanel/NextBtn,screen"));
         }
         finally
         {

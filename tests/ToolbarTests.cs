@@ -196,6 +196,13 @@ public class ToolbarTests
         Assert.DoesNotContain("AnswerPanel/Box/NextBtn", screen);
         Game.Run("click GameUI/AnswerPanel/Box/PreBtn");
         Assert.Contains("TipText: Stage 2: the lamp on the desk.", Screen());
+
+        AnswerVoCfgMgr.SP.GetConfig(5).AnswerID = 3;
+        LevelManager.SP.NextLevel();
+        SXEventManager.SP.ExecuteEvent(SXUIEvent.UIShow, EXUIConfig.AnswerPanel);
+        screen = Screen();
+        Assert.Contains("TipText: Stage 1: the letter in the drawer.", screen);
+        Assert.DoesNotContain("AnswerPanel/Box/PreBtn", screen);
     }
 
     [Fact]
