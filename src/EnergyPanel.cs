@@ -19,6 +19,6 @@ public class EnergyPanel : SXUIBaseView
         DateTime dt = DateTime.Now;
         dt = dt.ToUniversalTime();
         
-        SXSingleton<EXUserDataManager>.SP.LastTime = (dt.Ticks - 621355968000000000) / 10000000;
+        SXSingleton<EXUserDataManager>.SP.LastTime = (dt.Ticks - DateTime.UnixEpoch.Ticks) / TimeSpan.TicksPerSecond;
     }
 }

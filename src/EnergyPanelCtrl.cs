@@ -20,15 +20,14 @@ public class EnergyPanelCtrl : SXUICtrlTemplate<EnergyPanel>
 
         DateTime dt = DateTime.Now;
         dt = dt.ToUniversalTime();
-        // 621355968000000000 is the tick count at the Unix epoch and there are 10,000,000 ticks
-        // per second, so this gives whole UTC seconds since 1970.
-        long currentTime = (dt.Ticks - 621355968000000000) / 10000000;
+        // Whole UTC seconds since 1970.
+        long currentTime = (dt.Ticks - DateTime.UnixEpoch.Ticks) / TimeSpan.TicksPerSecond;
         // A LastTime of 0 means no stamp is saved yet, so no offline refill is granted.
         if (SXSingleton<EXUserDataManager>.SP.LastTime !=0)
         {
             currentTime -= SXSingleton<EXUserDataManager>.SP.LastTime;
             // One energy per full hour away: 7,300 s elapsed gives 2.
-            currentTime /= 3600;
+            currentTime /= TimeSpan.SecondsPerHour;
         }
         else
         {
@@ -44,7 +43,7 @@ public class EnergyPanelCtrl : SXUICtrlTemplate<EnergyPanel>
         }
         SXSingleton<EXUserDataManager>.SP.ChangeEnergy(length);
         // The hours are granted once: the stamp moves to now, so the next creation counts from here.
-        SXSingleton<EXUserDataManager>.SP.LastTime = (dt.Ticks - 621355968000000000) / 10000000;
+        SXSingleton<EXUserDataManager>.SP.LastTime = (dt.Ticks - DateTime.UnixEpoch.Ticks) / TimeSpan.TicksPerSecond;
 
         SXEventManager.SP.AddEvent(SXDirector.Application_EnterForeground, _onGameQuit, this);
         m_view.AddEnergyBtn.onClick.AddListener(BtnOnclick);
@@ -60,7 +59,7 @@ public class EnergyPanelCtrl : SXUICtrlTemplate<EnergyPanel>
     {
          DateTime dt = DateTime.Now;
          dt = dt.ToUniversalTime();
-         SXSingleton<EXUserDataManager>.SP.LastTime = (dt.Ticks - 621355968000000000) / 10000000;
+         SXSingleton<EXUserDataManager>.SP.LastTime = (dt.Ticks - DateTime.UnixEpoch.Ticks) / TimeSpan.TicksPerSecond;
     }
 
     protected override void showed()

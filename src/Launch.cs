@@ -32,12 +32,11 @@ public class Launch : SXLaunchApp
         }
         SXEventManager.SP.ExecuteEvent(SXUIEvent.UIShow, WordGameUIConfig.EnergyPanel);
         // 获取当前 Unix 时间戳
-        TimeSpan ts = DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0);
+        TimeSpan ts = DateTime.UtcNow - DateTime.UnixEpoch;
         // Builds the local date from UTC time since the epoch, formatted yyyy/MM/dd. The sign
         // panel shows whenever the stored last sign-in differs from today, including when none is
         // stored.
-        DateTime dt1 = new DateTime(1970, 1, 1);
-        DateTime dt2 = dt1.Add(ts).ToLocalTime();
+        DateTime dt2 = DateTime.UnixEpoch.Add(ts).ToLocalTime();
         string currentDateTimeString = dt2.ToString("yyyy/MM/dd");
         if (SXSingleton<EXUserDataManager>.SP.LastSign != currentDateTimeString)
         {

@@ -79,7 +79,7 @@ public class SetUpPanelCtrl : SXUICtrlTemplate<SetUpPanel>
     // use 关卡选择界面
     void onClickHome()
     {
-        SXEventManager.SP.ExecuteEvent(SXUIEvent.UIHide, 10);
+        SXEventManager.SP.ExecuteEvent(SXUIEvent.UIHide, WordGameUIConfig.ChangePanel);
         SXDirector.SP.LoadScene("Welcome");
     }
 

@@ -22,9 +22,8 @@ public class SignPanelCtrl : SXUICtrlTemplate<SignPanel>
         base.created();
 
         // Today's local date, formatted "yyyy/MM/dd", is compared as a string against LastSign.
-        TimeSpan ts = DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0);
-        DateTime now = new System.DateTime(1970, 1, 1);
-        now = now.Add(ts).ToLocalTime();
+        TimeSpan ts = DateTime.UtcNow - DateTime.UnixEpoch;
+        DateTime now = DateTime.UnixEpoch.Add(ts).ToLocalTime();
         timeStr = now.ToString("yyyy/MM/dd");
 
         // Claiming is wired only if today has not been signed and SignNumber is at most 7.
