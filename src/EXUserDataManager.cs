@@ -36,9 +36,8 @@ public class EXUserDataManager : SXSingleton<EXUserDataManager>
             m_DataName = dataName + ".solsavia";
         }
 
-        var identifier = Application.identifier;
         // The save store is set up with the app identifier before the existence check.
-        SXSaveData.SP.Init(identifier);
+        SXSaveData.SP.Init(Application.identifier);
 
         // An existing save is loaded and its volumes applied; otherwise defaults are built and
         // written at once.
@@ -103,7 +102,7 @@ public class EXUserDataManager : SXSingleton<EXUserDataManager>
             m_UserData.SoundVolume = value;
             // IsSound is kept as the mute flag: a volume of 0 or below sets it, anything above
             // clears it. Neither setter saves.
-            m_UserData.IsSound = value <= 0 ? true : false;
+            m_UserData.IsSound = value <= 0;
         }
     }
 
@@ -376,7 +375,7 @@ public class EXUserDataManager : SXSingleton<EXUserDataManager>
         m_UserData = JsonMapper.ToObject<UserData>(userDataString);
 
         // The mute flag forces both volumes to 0; otherwise both take the saved volume.
-        if (m_UserData.IsSound == true)
+        if (m_UserData.IsSound)
         {
             SXAudioManager.SP.MusicVolume = 0;
             SXAudioManager.SP.SoundVolume = 0;

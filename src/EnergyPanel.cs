@@ -16,8 +16,7 @@ public class EnergyPanel : SXUIBaseView
     /// </summary>
     private void OnApplicationQuit()
     {
-        DateTime dt = DateTime.Now;
-        dt = dt.ToUniversalTime();
+        DateTime dt = DateTime.UtcNow;
         
         SXSingleton<EXUserDataManager>.SP.LastTime = (dt.Ticks - DateTime.UnixEpoch.Ticks) / TimeSpan.TicksPerSecond;
     }

@@ -18,8 +18,7 @@ public class EnergyPanelCtrl : SXUICtrlTemplate<EnergyPanel>
     {
         base.created();
 
-        DateTime dt = DateTime.Now;
-        dt = dt.ToUniversalTime();
+        DateTime dt = DateTime.UtcNow;
         // Whole UTC seconds since 1970.
         long currentTime = (dt.Ticks - DateTime.UnixEpoch.Ticks) / TimeSpan.TicksPerSecond;
         // A LastTime of 0 means no stamp is saved yet, so no offline refill is granted.
@@ -47,7 +46,7 @@ public class EnergyPanelCtrl : SXUICtrlTemplate<EnergyPanel>
 
         SXEventManager.SP.AddEvent(SXDirector.Application_EnterForeground, _onGameQuit, this);
         m_view.AddEnergyBtn.onClick.AddListener(BtnOnclick);
-        SXEventManager.SP.AddEvent((WordPlugins.RefreshEnergy), _onRefresh, this);
+        SXEventManager.SP.AddEvent(WordPlugins.RefreshEnergy, _onRefresh, this);
         init();
     }
 
@@ -57,8 +56,7 @@ public class EnergyPanelCtrl : SXUICtrlTemplate<EnergyPanel>
     /// </summary>
     void _onGameQuit(string tag, params object[] args)
     {
-         DateTime dt = DateTime.Now;
-         dt = dt.ToUniversalTime();
+         DateTime dt = DateTime.UtcNow;
          SXSingleton<EXUserDataManager>.SP.LastTime = (dt.Ticks - DateTime.UnixEpoch.Ticks) / TimeSpan.TicksPerSecond;
     }
 

@@ -84,7 +84,7 @@ public class GameWinPanelCtrl : SXUICtrlTemplate<GameWinPanel>
     {
         // This one specific win image ends the game: the last-win panel opens and LevelWin and
         // GameOver fire instead of NextLevel.
-        if ((m_view.WinImg.sprite as Sprite).name == "jbcqdnrm_d45_bing")
+        if (m_view.WinImg.sprite.name == "jbcqdnrm_d45_bing")
         {
             SXEventManager.SP.ExecuteEvent(SXUIEvent.UIShow, WordGameUIConfig.GameLastWinPanel);
             this.Hide();

@@ -53,16 +53,16 @@ public class Launch : SXLaunchApp
         SXUIMananger uiMgr = SXSingleton<SXUIMananger>.SP;
 
         uiMgr.RegisterUICtrl(EXUIConfig.GameUI, new GameUICtrl(UIConfig.GetSXUIVo(EXUIConfig.GameUI)));
-        uiMgr.RegisterUICtrl(EXUIConfig.GameWinPanel, new GameWinPanelCtrl((UIConfig.GetSXUIVo(EXUIConfig.GameWinPanel))));
-        uiMgr.RegisterUICtrl(EXUIConfig.GameLosePanel, new GameLosePanelCtrl((UIConfig.GetSXUIVo(EXUIConfig.GameLosePanel))));
-        uiMgr.RegisterUICtrl(EXUIConfig.SetUpPanel, new SetUpPanelCtrl((UIConfig.GetSXUIVo(EXUIConfig.SetUpPanel))));
-        uiMgr.RegisterUICtrl(EXUIConfig.GuidePanel, new GuidePanelCtrl((UIConfig.GetSXUIVo(EXUIConfig.GuidePanel))));
+        uiMgr.RegisterUICtrl(EXUIConfig.GameWinPanel, new GameWinPanelCtrl(UIConfig.GetSXUIVo(EXUIConfig.GameWinPanel)));
+        uiMgr.RegisterUICtrl(EXUIConfig.GameLosePanel, new GameLosePanelCtrl(UIConfig.GetSXUIVo(EXUIConfig.GameLosePanel)));
+        uiMgr.RegisterUICtrl(EXUIConfig.SetUpPanel, new SetUpPanelCtrl(UIConfig.GetSXUIVo(EXUIConfig.SetUpPanel)));
+        uiMgr.RegisterUICtrl(EXUIConfig.GuidePanel, new GuidePanelCtrl(UIConfig.GetSXUIVo(EXUIConfig.GuidePanel)));
         uiMgr.RegisterUICtrl(EXUIConfig.TipPanel, new TipGuidPanelCtrl(UIConfig.GetSXUIVo(EXUIConfig.TipPanel)));
         uiMgr.RegisterUICtrl(EXUIConfig.HintPanel, new TipPanelCtrl(UIConfig.GetSXUIVo(EXUIConfig.HintPanel)));
         uiMgr.RegisterUICtrl(EXUIConfig.AnswerPanel, new AnswerPanelCtrl(UIConfig.GetSXUIVo(EXUIConfig.AnswerPanel)));
-        uiMgr.RegisterUICtrl(WordGameUIConfig.ChangePanel, new ChangePanelCtrl((UIConfig.GetSXUIVo(WordGameUIConfig.ChangePanel))));
+        uiMgr.RegisterUICtrl(WordGameUIConfig.ChangePanel, new ChangePanelCtrl(UIConfig.GetSXUIVo(WordGameUIConfig.ChangePanel)));
 
-        uiMgr.RegisterUICtrl(WordGameUIConfig.StoryPanel, new StoryPanelCtrl((UIConfig.GetSXUIVo(WordGameUIConfig.StoryPanel))));
+        uiMgr.RegisterUICtrl(WordGameUIConfig.StoryPanel, new StoryPanelCtrl(UIConfig.GetSXUIVo(WordGameUIConfig.StoryPanel)));
         uiMgr.RegisterUICtrl(WordGameUIConfig.StagePanel, new StagePanelCtrl(UIConfig.GetSXUIVo(WordGameUIConfig.StagePanel)));
         uiMgr.RegisterUICtrl(WordGameUIConfig.GameLastWinPanel, new GameLastWinPanelCtrl(UIConfig.GetSXUIVo(WordGameUIConfig.GameLastWinPanel)));
         uiMgr.RegisterUICtrl(WordGameUIConfig.EnergyPanel, new EnergyPanelCtrl(UIConfig.GetSXUIVo(WordGameUIConfig.EnergyPanel)));
@@ -79,7 +79,7 @@ public class Launch : SXLaunchApp
         // 初始化执行机
         SXSingleton<SXExecuteMgr>.SP.Init(EXExecuteTag.TagMaxNum);
 
-        SXSingleton<ChannelManager>.SP.Init(("Configs/ChannelPlatformCfg"));
+        SXSingleton<ChannelManager>.SP.Init("Configs/ChannelPlatformCfg");
 
         // Configs load before user data because firstInit takes the first level ids from
         // LevelVoCfgMgr.
@@ -93,17 +93,17 @@ public class Launch : SXLaunchApp
     private void _initCfg()
     {
         // Paths are relative to Resources; Resources.Load returns null for a missing file.
-        SXSingleton<LevelVoCfgMgr>.SP.Init((Resources.Load<TextAsset>("Configs/LevelCfg")));
-        SXSingleton<TipVoCfgMgr>.SP.Init((Resources.Load<TextAsset>("Configs/TipCfg")));
+        SXSingleton<LevelVoCfgMgr>.SP.Init(Resources.Load<TextAsset>("Configs/LevelCfg"));
+        SXSingleton<TipVoCfgMgr>.SP.Init(Resources.Load<TextAsset>("Configs/TipCfg"));
 
-        SXSingleton<AnswerVoCfgMgr>.SP.Init((Resources.Load<TextAsset>("Configs/AnswerCfg")));
-        SXSingleton<SayTextVoCfgMgr>.SP.Init((Resources.Load<TextAsset>("Configs/SayTextVoCfg")));
-        SXSingleton<SayVoCfgMgr>.SP.Init((Resources.Load<TextAsset>("Configs/SayVoCfg")));
-        SXSingleton<ChapterVoCfgMgr>.SP.Init((Resources.Load<TextAsset>("Configs/ChapterVoCfg")));
-        SXSingleton<LevelChapterVoMgr>.SP.Init((Resources.Load<TextAsset>("Configs/LevelChapterVoCfg")));
-        SXSingleton<WelcomeVoCfgMgr>.SP.Init((Resources.Load<TextAsset>("Configs/WelcomeVoCfg")));
-        SXSingleton<SignVoCfgMgr>.SP.Init((Resources.Load<TextAsset>("Configs/SignVoCfg")));
-        SXSingleton<BagItemVoCfgMgr>.SP.Init((Resources.Load<TextAsset>("Configs/BagItemVoCfg")));
-        SXSingleton<BagItemCombineVoCfgMgr>.SP.Init((Resources.Load<TextAsset>("Configs/BagItemCombineVoCfg")));
+        SXSingleton<AnswerVoCfgMgr>.SP.Init(Resources.Load<TextAsset>("Configs/AnswerCfg"));
+        SXSingleton<SayTextVoCfgMgr>.SP.Init(Resources.Load<TextAsset>("Configs/SayTextVoCfg"));
+        SXSingleton<SayVoCfgMgr>.SP.Init(Resources.Load<TextAsset>("Configs/SayVoCfg"));
+        SXSingleton<ChapterVoCfgMgr>.SP.Init(Resources.Load<TextAsset>("Configs/ChapterVoCfg"));
+        SXSingleton<LevelChapterVoMgr>.SP.Init(Resources.Load<TextAsset>("Configs/LevelChapterVoCfg"));
+        SXSingleton<WelcomeVoCfgMgr>.SP.Init(Resources.Load<TextAsset>("Configs/WelcomeVoCfg"));
+        SXSingleton<SignVoCfgMgr>.SP.Init(Resources.Load<TextAsset>("Configs/SignVoCfg"));
+        SXSingleton<BagItemVoCfgMgr>.SP.Init(Resources.Load<TextAsset>("Configs/BagItemVoCfg"));
+        SXSingleton<BagItemCombineVoCfgMgr>.SP.Init(Resources.Load<TextAsset>("Configs/BagItemCombineVoCfg"));
     }
 }

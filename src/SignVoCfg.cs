@@ -49,6 +49,6 @@ public class SignVoCfgMgr : CCfg1KeyMgrTemplate<SignVoCfgMgr, int, SignVoCfg>
     }
     int Comparer(SignVoCfg x, SignVoCfg y)
     {
-        return (x.ID).CompareTo(y.ID);
+        return x.ID.CompareTo(y.ID);
     }
 }
