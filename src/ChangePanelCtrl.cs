@@ -59,8 +59,8 @@ public class ChangePanelCtrl : SXUICtrlTemplate<ChangePanel>
         pfb.SetActive(false);
         if (m_userData != null)
         {
-            SayInit GoTarget = m_userData as SayInit;
-            clickPoint = GoTarget.point;
+            SayInit sayInit = m_userData as SayInit;
+            clickPoint = sayInit.point;
             // The sentinel means no position was supplied. It needs at least 2 energy, otherwise
             // it opens the ads panel and closes. The first touch is converted to world space.
             if (clickPoint == new Vector2(-10000, 0))
@@ -86,8 +86,8 @@ public class ChangePanelCtrl : SXUICtrlTemplate<ChangePanel>
         Hide();
         if (m_userData != null)
         {
-            SayInit GoTarget = m_userData as SayInit;
-            SXSingleton<WordTGameCtrl>.SP.SelectItem(GoTarget);
+            SayInit sayInit = m_userData as SayInit;
+            SXSingleton<WordTGameCtrl>.SP.SelectItem(sayInit);
         }
     }
     /// <summary>

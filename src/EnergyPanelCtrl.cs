@@ -44,7 +44,7 @@ public class EnergyPanelCtrl : SXUICtrlTemplate<EnergyPanel>
         // The hours are granted once: the stamp moves to now, so the next creation counts from here.
         SXSingleton<EXUserDataManager>.SP.LastTime = (dt.Ticks - DateTime.UnixEpoch.Ticks) / TimeSpan.TicksPerSecond;
 
-        SXEventManager.SP.AddEvent(SXDirector.Application_EnterForeground, _onGameQuit, this);
+        SXEventManager.SP.AddEvent(SXDirector.Application_EnterForeground, _onEnterForeground, this);
         m_view.AddEnergyBtn.onClick.AddListener(BtnOnclick);
         SXEventManager.SP.AddEvent(WordPlugins.RefreshEnergy, _onRefresh, this);
         init();
@@ -54,7 +54,7 @@ public class EnergyPanelCtrl : SXUICtrlTemplate<EnergyPanel>
     /// Stamps LastTime with the current UTC seconds each time the application returns to the
     /// foreground.
     /// </summary>
-    void _onGameQuit(string tag, params object[] args)
+    void _onEnterForeground(string tag, params object[] args)
     {
          DateTime dt = DateTime.UtcNow;
          SXSingleton<EXUserDataManager>.SP.LastTime = (dt.Ticks - DateTime.UnixEpoch.Ticks) / TimeSpan.TicksPerSecond;

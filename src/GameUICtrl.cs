@@ -65,11 +65,11 @@ public class GameUICtrl : SXUICtrlTemplate<GameUI> {
         bool isAds = (bool)args[0];
         if (isAds)
         {
-            IsGo();
+            goTip();
         }
     }
 
-    void IsGo()
+    void goTip()
     {
         LevelVo _levelVo = SXSingleton<LevelManager>.SP.CurLevelVo;
         // The tip is recorded for this level and the current index before GoTip, so the tip button

@@ -31,30 +31,30 @@ public class GameWinPanelCtrl : SXUICtrlTemplate<GameWinPanel>
             m_view.head.sprite = _sayInit.head as Sprite;
         }
         
-        var chos = false;
+        var chosen = false;
         // head's sprite name must parse as an integer, or int.Parse throws. A last digit of 4 uses
         // xyz unless name/100 is 9: "1004" does, "904" does not.
         if (int.Parse(m_view.head.sprite.name) % 10 == 4 && int.Parse(m_view.head.sprite.name) / 100 != 9)
         {
             m_view.xyg.sprite = m_view.xyz;
-            chos = true;
+            chosen = true;
         }
 
         // Any name ending in 5 uses xyz.
         if (int.Parse(m_view.head.sprite.name) % 10 == 5)
         {
             m_view.xyg.sprite = m_view.xyz;
-            chos = true;
+            chosen = true;
         }
 
         // A last digit of 2 uses xyz only when name/100 is 10, as in "1002" but not "202".
         if (int.Parse(m_view.head.sprite.name) % 10 == 2 && int.Parse(m_view.head.sprite.name) / 100 == 10)
         {
             m_view.xyg.sprite = m_view.xyz;
-            chos = true;
+            chosen = true;
         }
 
-        if (!chos)
+        if (!chosen)
         {
             m_view.xyg.sprite = m_view.xygodd; 
         }

@@ -12,7 +12,7 @@ public class SignPanelCtrl : SXUICtrlTemplate<SignPanel>
     private string timeStr;
     private SignItem curItem;
 
-    private bool isQD;
+    private bool isSigned;
     public SignPanelCtrl(SXUIVo vo) : base(vo)
     {
     }
@@ -27,19 +27,19 @@ public class SignPanelCtrl : SXUICtrlTemplate<SignPanel>
         timeStr = now.ToString("yyyy/MM/dd");
 
         // Claiming is wired only if today has not been signed and SignNumber is at most 7.
-        // Otherwise both buttons are grey, get no listener, and isQD blocks the today marker.
+        // Otherwise both buttons are grey, get no listener, and isSigned blocks the today marker.
         if (SXSingleton<EXUserDataManager>.SP.LastSign != timeStr && 
             SXSingleton<EXUserDataManager>.SP.SignNumber <= 7)
         {
-            m_view.SignBtn.onClick.AddListener(QD);
-            m_view.SBBtn.onClick.AddListener(sbqd);
+            m_view.SignBtn.onClick.AddListener(onClickSign);
+            m_view.SBBtn.onClick.AddListener(onClickDoubleSign);
         }
         else
         {
             m_view.SignBtn.GetComponent<Image>().color = Color.grey;
             m_view.SBBtn.GetComponent<Image>().color = Color.grey;
 
-            isQD = true;
+            isSigned = true;
         }
 
         List<SignVoCfg> tmpList = SXSingleton<SignVoCfgMgr>.SP.signVoList;
@@ -58,11 +58,11 @@ public class SignPanelCtrl : SXUICtrlTemplate<SignPanel>
                 }
         }
 
-        if (curItem != null && isQD == false)
+        if (curItem != null && isSigned == false)
             curItem.IsCurDay();
     }
 
-    private void sbqd()
+    private void onClickDoubleSign()
     {
         SXSingleton<AdsUtils>.SP.ShowRewardedVideo(_AddEnergy);
     }
@@ -72,18 +72,18 @@ public class SignPanelCtrl : SXUICtrlTemplate<SignPanel>
         bool isAds = (bool)args[0];
         if (isAds)
         {
-            sbqdqd();
+            doubleSign();
         }
     }
 
-    private void sbqdqd()
+    private void doubleSign()
     {
         if (curItem != null)
         {
             // The ad claim doubles the day's reward: a tlNum of 5 gives 10.
             SXSingleton<EXUserDataManager>.SP.ChangeEnergy(curItem.GetTlNum * 2);
             curItem.IsPass();
-            isQD = true;
+            isSigned = true;
         }
         // Today is stamped even when no item matched, so the day counts as signed.
         SXSingleton<EXUserDataManager>.SP.LastSign = timeStr;
@@ -95,13 +95,13 @@ public class SignPanelCtrl : SXUICtrlTemplate<SignPanel>
         m_view.SignBtn.GetComponent<Image>().color = Color.grey;
         SXEventManager.SP.ExecuteEvent(SXUIEvent.UIHide, WordGameUIConfig.SignPanel);
     }
-    private void QD()
+    private void onClickSign()
     {
         if (curItem != null)
         {
             SXSingleton<EXUserDataManager>.SP.ChangeEnergy(curItem.GetTlNum);
             curItem.IsPass();
-            isQD = true;
+            isSigned = true;
         }
         SXSingleton<EXUserDataManager>.SP.LastSign = timeStr;
 

@@ -7,7 +7,7 @@ using DG.Tweening;
 /// </summary>
 public class StagePanelCtrl : SXUICtrlTemplate<StagePanel>
 {
-    private List<LevelStageItem> itemLis = new List<LevelStageItem>();
+    private List<LevelStageItem> itemList = new List<LevelStageItem>();
 
     public StagePanelCtrl(SXUIVo vo) : base(vo)
     {
@@ -42,9 +42,9 @@ public class StagePanelCtrl : SXUICtrlTemplate<StagePanel>
     {
         // Pooled items beyond the current count are hidden, not destroyed. With 5 pooled and 3
         // needed, items 3 and 4 are hidden.
-        for (int i = 0; i < itemLis.Count; i++)
+        for (int i = 0; i < itemList.Count; i++)
         {
-            if (i >= length) itemLis[i].gameObject.SetActive(false);
+            if (i >= length) itemList[i].gameObject.SetActive(false);
         }
     }
 
@@ -56,11 +56,11 @@ public class StagePanelCtrl : SXUICtrlTemplate<StagePanel>
     private LevelStageItem getItem(int index)
     {
         // Indices are requested in order from 0, so at most one new item is cloned per call.
-        if (index >= itemLis.Count)
+        if (index >= itemList.Count)
         {
             LevelStageItem _item = UnityEngine.Object.Instantiate(m_view.item, m_view.box, false);
-            itemLis.Add(_item);
+            itemList.Add(_item);
         }
-        return itemLis[index];
+        return itemList[index];
     }
 }

@@ -17,8 +17,8 @@ public class StoryPanelCtrl : SXUICtrlTemplate<StoryPanel>
     protected override void created()
     {
         base.created();
-        m_view.PreBtn.onClick.AddListener(PreBtn);
-        m_view.NextBtn.onClick.AddListener(NextBtn);
+        m_view.PreBtn.onClick.AddListener(onClickPreBtn);
+        m_view.NextBtn.onClick.AddListener(onClickNextBtn);
     }
     protected override void showed()
     {
@@ -36,11 +36,11 @@ public class StoryPanelCtrl : SXUICtrlTemplate<StoryPanel>
             Hide();
         }
     }
-    void PreBtn()
+    void onClickPreBtn()
     {
         btnClick(false);
     }
-    void NextBtn()
+    void onClickNextBtn()
     {
         btnClick(true);
     }
@@ -129,28 +129,28 @@ public class StoryPanelCtrl : SXUICtrlTemplate<StoryPanel>
         if (cfg != null)
         {
             string color = cfg.Color;
-            Color pfbColor;
+            Color textColor;
             // Unknown or empty color names fall back to black.
             switch (color)
             {
                 case "black":
-                    pfbColor = Color.black;
+                    textColor = Color.black;
                     break;
                 case "white":
-                    pfbColor = Color.white;
+                    textColor = Color.white;
                     break;
                 case "red":
-                    pfbColor = Color.red;
+                    textColor = Color.red;
                     break;
                 case "green":
-                    pfbColor = Color.green;
+                    textColor = Color.green;
                     break;
                 default:
-                    pfbColor = Color.black;
+                    textColor = Color.black;
                     break;
             }
             m_view.storyText.text = cfg.GetLang(EXHelpUtils.SystemLanguage);
-            m_view.storyText.color = pfbColor;
+            m_view.storyText.color = textColor;
         }
     }
 }

@@ -66,11 +66,11 @@ public class TipGuidPanelCtrl : SXUICtrlTemplate<TipGuidPanel>
     {
         if ((bool)args[0])
         {
-            IsGo();
+            unlockTip();
         }
     }
 
-    void IsGo()
+    void unlockTip()
     {
         LevelVo vo = SXSingleton<LevelManager>.SP.CurLevelVo;
         // Unlocks WordTGameCtrl.m_index, not the index received in m_userData, so the two must

@@ -106,14 +106,14 @@ public class WordTGameCtrl : SXSingleton<WordTGameCtrl>
     }
     public void GoTip()
     {
-        SayInit sayInit1 = new SayInit();
-        sayInit1.sayId = m_CurWinId;
-        sayInit1.GoImg = Resources.Load<Sprite>("go/" + m_cptvo.WinTexture[m_index]);
-        sayInit1.head = Resources.Load<Sprite>("head/" + m_cptvo.HEAD[m_index]);
+        SayInit sayInit = new SayInit();
+        sayInit.sayId = m_CurWinId;
+        sayInit.GoImg = Resources.Load<Sprite>("go/" + m_cptvo.WinTexture[m_index]);
+        sayInit.head = Resources.Load<Sprite>("head/" + m_cptvo.HEAD[m_index]);
         // The right object must be named with its ID, e.g. "12", or GameObject.Find returns null
         // and .transform throws.
-        sayInit1.point = GameObject.Find(m_CurWinId.ToString()).transform.position;
-        SXEventManager.SP.ExecuteEvent(SXUIEvent.UIUserData, WordGameUIConfig.ChangePanel, sayInit1);
+        sayInit.point = GameObject.Find(m_CurWinId.ToString()).transform.position;
+        SXEventManager.SP.ExecuteEvent(SXUIEvent.UIUserData, WordGameUIConfig.ChangePanel, sayInit);
         SXEventManager.SP.ExecuteEvent(SXUIEvent.UIShow, WordGameUIConfig.ChangePanel);
 
 
