@@ -2,7 +2,7 @@ using SXChannel;
 using SolsaVia;
 using UnityEngine;
 using LitJson;
-using System;                 // 添加此行以使用 DateTime 和 TimeSpan
+using System;
 
 /// <summary>
 /// Launch entry point: builds the UI registry, SDKs, configs and the save, then shows the opening

@@ -78,16 +78,13 @@ public class WordConfig : ScriptableObject
     }
     #endregion
 }
-/// <summary>
-/// Ids here share one map with EXUIConfig ids in UIConfig.Init. SortedList.Add throws on a
-/// duplicate, so none may collide.
-/// </summary>
 public class WordPlugins
 {
     public static readonly string RefreshEnergy = "RefreshEnergy";
 }
 /// <summary>
-/// 注册的UIID
+/// 注册的UIID. Ids here share one map with EXUIConfig ids in UIConfig.Init. SortedList.Add throws
+/// on a duplicate, so none may collide.
 /// </summary>
 public class WordGameUIConfig
 {
