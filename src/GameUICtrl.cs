@@ -160,18 +160,18 @@ public class GameUICtrl : SXUICtrlTemplate<GameUI> {
     void onVisbleStageBtnBox(string tag, params object[] args)
     {
         bool isShow = (bool)args[0];
-        int tag2 = (int)args[1];
+        int mask = (int)args[1];
 
         if (isShow)
         {
             // Each caller clears or sets its own bit. For example, with bits 1 and 2 hidden the
             // tag is 3, and showing bit 1 leaves 2, so the box stays hidden until every bit is
             // cleared.
-            m_VisbleTag &= ~tag2;
+            m_VisbleTag &= ~mask;
         }
         else
         {
-            m_VisbleTag |= tag2;
+            m_VisbleTag |= mask;
         }
 
         m_view.StageBtnBox.SetActive(m_VisbleTag == 0);
